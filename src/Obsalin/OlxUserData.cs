@@ -1,0 +1,246 @@
+using System.Diagnostics;
+
+namespace Obsalin;
+
+/// <summary>
+/// Property names match the snake_case keys of the profile JSON, so renaming one stops it binding.
+/// Keys missing from the payload leave bools false, id zero and references null.
+/// </summary>
+public class OlxUserData
+{
+	/// <summary>
+	/// Backing fields are hidden from the debugger so an inspected instance shows only its
+	/// properties.
+	/// </summary>
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private string _about;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private bool _anonymous;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private bool _hasPhone;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private int _id;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private OlxUserImages[] _images;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private bool _isBanned;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private bool _isBusiness;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private bool _isPhoneVisible;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private string _lang;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private object _locations;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private string _name;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private bool _nameProvided;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private string _phone;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private OlxShowroomAddress _showroomAddress;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private string _verificationStatus;
+
+	public string about
+	{
+		get
+		{
+			return this._about;
+		}
+		set
+		{
+			this._about = value;
+		}
+	}
+
+	public bool anonymous
+	{
+		get
+		{
+			return this._anonymous;
+		}
+		set
+		{
+			this._anonymous = value;
+		}
+	}
+
+	public bool has_phone
+	{
+		get
+		{
+			return this._hasPhone;
+		}
+		set
+		{
+			this._hasPhone = value;
+		}
+	}
+
+	public int id
+	{
+		get
+		{
+			return this._id;
+		}
+		set
+		{
+			this._id = value;
+		}
+	}
+
+	/// <summary>
+	/// Null rather than empty when the payload has no images key, so check before iterating.
+	/// </summary>
+	public OlxUserImages[] images
+	{
+		get
+		{
+			return this._images;
+		}
+		set
+		{
+			this._images = value;
+		}
+	}
+
+	public bool is_banned
+	{
+		get
+		{
+			return this._isBanned;
+		}
+		set
+		{
+			this._isBanned = value;
+		}
+	}
+
+	public bool is_business
+	{
+		get
+		{
+			return this._isBusiness;
+		}
+		set
+		{
+			this._isBusiness = value;
+		}
+	}
+
+	public bool is_phone_visible
+	{
+		get
+		{
+			return this._isPhoneVisible;
+		}
+		set
+		{
+			this._isPhoneVisible = value;
+		}
+	}
+
+	public string lang
+	{
+		get
+		{
+			return this._lang;
+		}
+		set
+		{
+			this._lang = value;
+		}
+	}
+
+	/// <summary>
+	/// Typed as object so any JSON shape is accepted; with Newtonsoft.Json this is a JToken that
+	/// must be cast before use.
+	/// </summary>
+	public object locations
+	{
+		get
+		{
+			return this._locations;
+		}
+		set
+		{
+			this._locations = value;
+		}
+	}
+
+	public string name
+	{
+		get
+		{
+			return this._name;
+		}
+		set
+		{
+			this._name = value;
+		}
+	}
+
+	public bool name_provided
+	{
+		get
+		{
+			return this._nameProvided;
+		}
+		set
+		{
+			this._nameProvided = value;
+		}
+	}
+
+	public string phone
+	{
+		get
+		{
+			return this._phone;
+		}
+		set
+		{
+			this._phone = value;
+		}
+	}
+
+	public OlxShowroomAddress showroom_address
+	{
+		get
+		{
+			return this._showroomAddress;
+		}
+		set
+		{
+			this._showroomAddress = value;
+		}
+	}
+
+	public string verification_status
+	{
+		get
+		{
+			return this._verificationStatus;
+		}
+		set
+		{
+			this._verificationStatus = value;
+		}
+	}
+}
