@@ -1,23 +1,20 @@
 using Microsoft.Web.WebView2.Core;
 using Mapster;
-using Microsoft.Web.WebView2.Core.DevToolsProtocolExtension;
-using Serenity.IO;
 using Sunny.UI;
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Net.Http;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using WebView2.DevTools.Dom;
-using WebView2.DevTools.Dom.Input;
-using WebView2.DevTools.Dom.Page;
 using ZXing.QrCode.Internal;
 
 using System.Threading.Tasks;
 using Obsalin.Shared;
 using System.Drawing.Imaging;
-using HttpHelpers;
 using AngleSharp;
+using Newtonsoft.Json;
 
 namespace Obsalin
 {
@@ -25,6 +22,160 @@ namespace Obsalin
     [ClassInterface(ClassInterfaceType.AutoDual)]
     public partial class FrmMelvaVex : FrmWithCallBack
     {
+        private static readonly HttpClient Http = new HttpClient();
+
+        public AppSession Session { get; } = new AppSession("", "", new AppSettings());
+        public WebView2DevToolsContext Driver { get; } = new WebView2DevToolsContext();
+
+        public FrmMelvaVex()
+        {
+            InitializeComponent();
+            App.TranslateForms.Add(this);
+            TranslateForm();
+        }
+
+        public void TranslateForm()
+        {
+            var text = BaseConfig<CT>.Current;
+            Text = text.Title;
+            LblKeyword.Text = text.Keyword;
+            LblLimit.Text = text.Limit;
+            BtnStart.Text = text.Start;
+            BtnStop.Text = text.Stop;
+            BtnSettings.Text = text.Settings;
+        }
+
+        private async void BtnStart_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                Session.SearchKeyword = Keyword.Text;
+                Session.TargetLimit = Convert.ToInt32(TargetLimit.Text);
+                Session.Targets.Clear();
+                Session.ListIds.Clear();
+                Session.Page = 1;
+                Session.ScrollKe = 1;
+                Session.IsStopScroll = false;
+                Session.IsProcessing = true;
+                BtnStart.Enabled = false;
+                BtnStop.Enabled = true;
+                await Driver.NavigateAsync($"{App.SiteUrl}/items/q-{Uri.EscapeDataString(Session.SearchKeyword)}");
+            }
+            catch (Exception ex)
+            {
+                AddLog(string.Format(BaseConfig.Current.ErrorWithAt, 0, ex.Message));
+                StopScrape();
+                return;
+            }
+            await ScrollAndNextPage();
+        }
+
+        private void BtnStop_Click(object sender, EventArgs e) => StopScrape();
+
+        private void BtnSettings_Click(object sender, EventArgs e)
+        {
+            using (var setting = new FrmMelvaVexSetting(Session))
+                setting.ShowDialog(this);
+        }
+
+        public void StopScrape()
+        {
+            Session.IsProcessing = false;
+            Session.IsStopScroll = true;
+            BtnStart.Enabled = true;
+            BtnStop.Enabled = false;
+        }
+
+        public void AddLog(string message, string process = "")
+        {
+            var log = new Log { Time = DateTime.Now, Message = message, Process = process };
+            Session.Logs.Add(log);
+            ListLog.Items.Add($"{log.Time:HH:mm:ss} {message}");
+            ListLog.TopIndex = ListLog.Items.Count - 1;
+        }
+
+        public void ShowWaiting(int seconds) => LblStatus.Text = string.Format(BaseConfig.Current.Waiting, seconds);
+
+        /// <summary>
+        /// The ads of the page; each new one whose URL holds no blocked line becomes a target while
+        /// the targets are under the limit.
+        /// </summary>
+        private async Task<List<WebView2.DevTools.Dom.HtmlElement>> GetList()
+        {
+            var blocked = Session.Cfg.FilterUrls.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
+            var ads = (await Driver.QuerySelectorAllAsync(".g a")).ToList();
+            foreach (var ad in ads)
+            {
+                if (Session.Targets.Count >= Session.TargetLimit)
+                    break;
+                var url = await ad.GetAttributeAsync("href");
+                if (Session.ListIds.Contains(url) || blocked.Any(url.Contains))
+                    continue;
+                Session.ListIds.Add(url);
+                Session.Targets.Add(new LeadTarget { Url = url, UserId = await ad.GetAttributeAsync("data-user") });
+            }
+            return ads;
+        }
+
+        /// <summary>
+        /// Fetches each target's seller into a lead: ignored without a phone when only those are
+        /// saved, or when the phone starts with a filtered initial; a seller already there is replaced.
+        /// </summary>
+        private async void GetDetail()
+        {
+            var lastProcess = 0;
+            try
+            {
+                foreach (var target in Session.Targets.ToList())
+                {
+                    lastProcess = 1;
+                    if (!Session.IsProcessing)
+                        break;
+                    var sleepTime = new RandomGenerator().RandomNumber(Session.Cfg.IntervalDetailMin, Session.Cfg.IntervalDetailMax);
+                    ShowWaiting(sleepTime);
+                    await Task.Delay(sleepTime * 1000);
+                    if (!Session.IsProcessing)
+                        break;
+
+                    lastProcess = 2;
+                    var json = await Http.GetStringAsync($"{App.SiteUrl}/api/users/{target.UserId}");
+                    var user = JsonConvert.DeserializeObject<OlxUser>(json).data;
+
+                    lastProcess = 3;
+                    var lead = new Lead { Id = user.id.ToString(), Name = user.name, Url = target.Url };
+                    if (!string.IsNullOrEmpty(user.phone))
+                        lead.Phone = Session.Cfg.PhoneFormat + user.phone;
+                    var initials = Session.Cfg.FilterPhoneInitial.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+                    if ((Session.Cfg.IsSaveOnlyHasPhone && lead.Phone == null) || (lead.Phone != null && initials.Any(user.phone.StartsWith)))
+                    {
+                        Session.JmlIgnored++;
+                        continue;
+                    }
+
+                    lastProcess = 4;
+                    var index = Session.Results.FindIndex(r => r.Id == lead.Id);
+                    if (index >= 0)
+                    {
+                        Session.Results[index] = lead;
+                        Session.JmlUpdate++;
+                    }
+                    else
+                    {
+                        Session.Results.Add(lead);
+                        Session.JmlInsert++;
+                    }
+                    GridResults.DataSource = Session.Results.ToList();
+                }
+                AddLog(string.Format(BaseConfig.Current.Counts, Session.JmlInsert, Session.JmlUpdate, Session.JmlIgnored));
+                StopScrape();
+            }
+            catch (Exception ex)
+            {
+                AddLog(string.Format(BaseConfig.Current.ErrorWithAt, lastProcess, ex.Message));
+                StopScrape();
+            }
+        }
+
         private async Task ScrollAndNextPage()
         {
             var lastProcess = 0;

@@ -1,4 +1,4 @@
-using Obsalin.Properties;
+using Z.ExtensionMethods;
 using Sunny.UI;
 using System;
 using System.Collections.Generic;
