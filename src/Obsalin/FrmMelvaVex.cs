@@ -306,7 +306,7 @@ namespace Obsalin
 
                         // get page
                         var pageResult = await Driver.FindElementSafe(".jhp_result_0");
-                        if (pageResult == null)
+                        if (pageResult != null)
                         {
                             lastProcess = 23;
                             Session.IsStopScroll = true;
