@@ -147,7 +147,7 @@ namespace Obsalin
             LblOptions.Text = text.Options;
             IsSaveOnlyHasPhone.Text = text.IsSaveOnlyHasPhone;
             LblInterval.Text = text.Interval;
-            LblIntervalList.Text = text.GetDetail;
+            LblIntervalList.Text = text.GetList;
             LblIntervalNextPage.Text = text.NextPage;
             LblIntervalDetail.Text = text.GetDetail;
             LblSecond1.Text = text.Seconds;
