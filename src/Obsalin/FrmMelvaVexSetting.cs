@@ -1,4 +1,5 @@
 using Z.ExtensionMethods;
+using Mapster;
 using Sunny.UI;
 using System;
 using System.Collections.Generic;
@@ -87,6 +88,7 @@ namespace Obsalin
         private void btnOK_Click(object sender, EventArgs e)
         {
             int currentStep = 0;
+            var before = Session.Cfg.Adapt<AppSettings>();
             try
             {
                 currentStep = 1;
@@ -114,6 +116,8 @@ namespace Obsalin
             catch (Exception ex)
             {
                 App.Debug($"btnOK_Click {currentStep} 실패 {ex.Message}");
+                before.Adapt(Session.Cfg);
+                ShowWarningDialog(string.Format(BaseConfig.Current.ErrorWithAt, currentStep, ex.Message));
             }
         }
 

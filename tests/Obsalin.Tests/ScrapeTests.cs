@@ -39,6 +39,14 @@ public class ScrapeTests : IClassFixture<SiteFixture>
 
     internal static T Find<T>(Form form, string name) where T : Control => (T)form.Controls.Find(name, true).Single();
 
+    /// <summary>While the form is there, each other window it opens is closed as a user would.</summary>
+    internal static void CloseDialogs(Form form, Action closed)
+    {
+        var timer = new System.Windows.Forms.Timer { Interval = 100, Enabled = true };
+        timer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f != form).ToList().ForEach(f => { closed(); f.Close(); });
+        form.Disposed += (s, e) => timer.Dispose();
+    }
+
     /// <summary>Opens the main window with no waits, types the keyword and limit and presses Start;
     /// a dialog it opens is closed as a user would.</summary>
     private FrmMelvaVex Start(string keyword, int limit, Action<AppSettings> settings = null)
@@ -48,9 +56,7 @@ public class ScrapeTests : IClassFixture<SiteFixture>
         var cfg = form.Session.Cfg;
         cfg.IntervalListMin = cfg.IntervalListMax = cfg.IntervalNextPageMin = cfg.IntervalNextPageMax = cfg.IntervalDetailMin = cfg.IntervalDetailMax = 0;
         settings?.Invoke(cfg);
-        var timer = new System.Windows.Forms.Timer { Interval = 100, Enabled = true };
-        timer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f != form).ToList().ForEach(f => { dialogs++; f.Close(); });
-        form.Disposed += (s, e) => timer.Dispose();
+        CloseDialogs(form, () => dialogs++);
         form.Show();
         Find<TextBox>(form, "Keyword").Text = keyword;
         Find<TextBox>(form, "TargetLimit").Text = limit.ToString();

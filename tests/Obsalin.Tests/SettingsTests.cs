@@ -64,8 +64,10 @@ public class SettingsTests : IDisposable
     }
 
     [Fact]
-    public void AnEmptyWaitLeavesThatWaitAsItWas()
+    public void AnEmptyWaitLeavesEveryWaitAsItWasAndWarns()
     {
+        var warnings = 0;
+        ScrapeTests.CloseDialogs(dialog, () => warnings++);
         Type("IntervalListMax", "4");
         Type("IntervalNextPageMin", "");
         Type("IntervalDetailMax", "8");
@@ -73,9 +75,10 @@ public class SettingsTests : IDisposable
         Find<Button>("btnOK").PerformClick();
 
         var defaults = new AppSettings();
-        Assert.Equal(4, session.Cfg.IntervalListMax);
+        Assert.Equal(defaults.IntervalListMax, session.Cfg.IntervalListMax);
         Assert.Equal(defaults.IntervalNextPageMin, session.Cfg.IntervalNextPageMin);
         Assert.Equal(defaults.IntervalDetailMax, session.Cfg.IntervalDetailMax);
+        Assert.Equal(1, warnings);
     }
 
     [Fact]
