@@ -194,7 +194,7 @@ namespace Obsalin
             FormBorderStyle = FormBorderStyle.FixedDialog;
             StartPosition = FormStartPosition.CenterParent;
             Name = "FrmMelvaVexSetting";
-            Load += FrmInstagramSetting_Load;
+            Load += FrmMelvaVexSetting_Load;
             btnOK.Click += btnOK_Click;
             Tab1.ResumeLayout(false);
             ResumeLayout(false);
