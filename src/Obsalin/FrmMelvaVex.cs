@@ -235,8 +235,6 @@ namespace Obsalin
                     {
                         await notFoundText.ScrollIntoViewIfNeededAsync();
                     }
-                    iconNoResult = null;
-                    notFoundText = null;
                 }
 
                 lastProcess = 11;
@@ -315,14 +313,11 @@ namespace Obsalin
                             GetDetail();
                             return;
                         }
-                        pageResult = null;
                     }
                     else
                     {
                         AddLog(BaseConfig.Current.LinkNextPageNotFound);
                     }
-                    lastPage = null;
-                    nextPage = null;
                 }
                 else
                 {
@@ -335,7 +330,6 @@ namespace Obsalin
 
                 if (Session.IsStopScroll == false)
                     ScrollAndNextPage();
-                pages = null;
             }
             catch (Exception ex)
             {
