@@ -77,8 +77,7 @@ namespace Obsalin
 
         private void BtnReset_Click(object sender, EventArgs e)
         {
-            var tmpCfg = new AppSettings();
-            SetCfg(tmpCfg);
+            SetCfg(new AppSettings());
         }
         private void IsSaveOnlyHasPhone_CheckedChanged(object sender, EventArgs e)
         {
